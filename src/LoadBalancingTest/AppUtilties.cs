@@ -1,8 +1,6 @@
 using System.Web;
 
 using Carpa.Web;
-using Carpa.Web.Bll;
-using Carpa.Web.Setting;
 using Carpa.Web.Script;
 
 namespace LoadBalancingTest

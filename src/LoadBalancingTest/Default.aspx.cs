@@ -35,6 +35,7 @@ namespace LoadBalancingTest
                 sb.Append(string.Format("{0} ({1}) |", DateTime.Now, DateTime.Now.Millisecond));
             }
             Context["sessionID"] = sb.ToString();
+            Context["grid"] = new PTypeListDataSource(AppUtilties.GetConnectionString(1, true));
         }
 
         public void UpdateData()
@@ -51,8 +52,7 @@ namespace LoadBalancingTest
 
         public void SelectData(string conn)
         {
-            // Uses the write connection from the field; the conn argument is ignored.
-            using (DbHelper dbHelper = new DbHelper(this.wconn))
+            using (DbHelper dbHelper = new DbHelper(conn))
             {
                 dbHelper.Connection.Open();
                 dbHelper.ExecuteNonQuerySQL("select * from a limit 1000");

@@ -89,3 +89,23 @@ public interface IService1
     [OperationContract(Action = "http://tempuri.org/IService1/GetDbConnStr", ReplyAction = "http://tempuri.org/IService1/GetDbConnStrResponse")]
     string GetDbConnStr(ulong dbId, bool isSelect);
 }
+
+[System.Diagnostics.DebuggerStepThrough]
+[System.CodeDom.Compiler.GeneratedCode("System.ServiceModel", "4.0.0.0")]
+public partial class Service1Client : ClientBase<IService1>, IService1
+{
+    public Service1Client(string endpointConfigurationName) :
+        base(endpointConfigurationName)
+    {
+    }
+
+    public Wcf_ControlCenter.Models.Node[] GetServerList()
+    {
+        return base.Channel.GetServerList();
+    }
+
+    public string GetDbConnStr(ulong dbId, bool isSelect)
+    {
+        return base.Channel.GetDbConnStr(dbId, isSelect);
+    }
+}
