@@ -8,11 +8,19 @@ using Xunit;
 
 public class ControlCenter : IDisposable
 {
-    private readonly Process process = Process.Start(new ProcessStartInfo("mono",
-        Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "../../src/Wcf_ControlCenter/bin/Wcf_ControlCenter.exe"))
-        { UseShellExecute = false, RedirectStandardOutput = true });
+    private static Process process;
 
-    public ControlCenter() { process.StandardOutput.ReadLine(); }
+    public ControlCenter() { Restart(); }
+
+    public static void Restart()
+    {
+        process?.Kill();
+        process?.WaitForExit();
+        process = Process.Start(new ProcessStartInfo("mono",
+            Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "../../src/Wcf_ControlCenter/bin/Wcf_ControlCenter.exe"))
+            { UseShellExecute = false, RedirectStandardOutput = true });
+        process.StandardOutput.ReadLine();
+    }
 
     public void Dispose() { process.Kill(); }
 }
@@ -26,6 +34,9 @@ public class JobTests : IClassFixture<ControlCenter>
         string[] reads = Enumerable.Range(0, 4).Select(i => AppUtilties.GetConnectionString(1, true)).ToArray();
         Assert.Equal(reads.Take(2), reads.Skip(2));
         Assert.NotEqual(reads[0], reads[1]);
+        ControlCenter.Restart();
+        Assert.ThrowsAny<Exception>(() => AppUtilties.GetConnectionString(1, false));
+        Assert.NotNull(AppUtilties.GetConnectionString(1, false));
         Assert.Throws<FaultException>(() => AppUtilties.GetConnectionString(2, true));
         Assert.Equal("Write Read Read Read", string.Join(" ",
             new Service1Client("NetNamedPipeBinding_IService1").GetServerList().Select(n => n.GroupName)));

@@ -8,17 +8,28 @@ namespace LoadBalancingTest
     public class AppUtilties
     {
         private static Service1Client client;
+        private static readonly object sync = new object();
 
         /// <summary>
         /// 返回连接字符串
         /// </summary>
         public static string GetConnectionString(ulong dbId, bool isSelect)
         {
-            // The client is created once on first use and kept for all later calls; this check is
-            // not guarded, so concurrent first requests may each build one.
-            if (client == null) client = new Service1Client("NetNamedPipeBinding_IService1");
-
-            return client.GetDbConnStr(dbId, isSelect);
+            // Created on first use and kept until a call fails; the next call builds a new one.
+            lock (sync)
+            {
+                if (client == null) client = new Service1Client("NetNamedPipeBinding_IService1");
+                try
+                {
+                    return client.GetDbConnStr(dbId, isSelect);
+                }
+                catch
+                {
+                    client.Abort();
+                    client = null;
+                    throw;
+                }
+            }
         }
     }
 }

@@ -34,7 +34,6 @@ namespace Carpa.Web.Script
 
         protected abstract DataTable DoQuery(DbHelper dbHelper);
 
-        // What a page shows: the rows of DoQuery, one line a row.
         public override string ToString()
         {
             using (DbHelper dbHelper = new DbHelper(conn))
@@ -44,12 +43,12 @@ namespace Carpa.Web.Script
         }
     }
 
-    // A page's handler: Page.aspx runs Initialize and writes Context by name; Page.aspx/Method calls that method.
+    // Page.aspx runs Initialize and writes Context; Page.aspx/Method calls that method.
     public class Page : IHttpHandler
     {
         public Dictionary<string, object> Context { get; } = new Dictionary<string, object>();
 
-        public bool IsReusable { get { return false; } }
+        public bool IsReusable => false;
 
         public virtual void Initialize() { }
 

@@ -90,8 +90,6 @@ public interface IService1
     string GetDbConnStr(ulong dbId, bool isSelect);
 }
 
-[System.Diagnostics.DebuggerStepThrough]
-[System.CodeDom.Compiler.GeneratedCode("System.ServiceModel", "4.0.0.0")]
 public partial class Service1Client : ClientBase<IService1>, IService1
 {
     public Service1Client(string endpointConfigurationName) :
