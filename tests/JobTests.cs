@@ -3,6 +3,7 @@ using System.Diagnostics;
 using System.IO;
 using System.Linq;
 using System.ServiceModel;
+using System.Threading.Tasks;
 using LoadBalancingTest;
 using Xunit;
 
@@ -34,9 +35,6 @@ public class JobTests : IClassFixture<ControlCenter>
         string[] reads = Enumerable.Range(0, 4).Select(i => AppUtilties.GetConnectionString(1, true)).ToArray();
         Assert.Equal(reads.Take(2), reads.Skip(2));
         Assert.NotEqual(reads[0], reads[1]);
-        ControlCenter.Restart();
-        Assert.ThrowsAny<Exception>(() => AppUtilties.GetConnectionString(1, false));
-        Assert.NotNull(AppUtilties.GetConnectionString(1, false));
         Assert.Throws<FaultException>(() => AppUtilties.GetConnectionString(2, true));
         Assert.Equal("Write Read Read Read", string.Join(" ",
             new Service1Client("NetNamedPipeBinding_IService1").GetServerList().Select(n => n.GroupName)));
@@ -55,7 +53,11 @@ public class JobTests : IClassFixture<ControlCenter>
     public void PageMethodsRunOnTheirConnections()
     {
         Default page = new Default();
+        ControlCenter.Restart();
+        Assert.ThrowsAny<Exception>(() => new Default());
+        page = new Default();
         page.UpdateData();
+        Task.Run(() => new Default().UpdateData()).Wait();
         page.SelectData(AppUtilties.GetConnectionString(1, true));
         Assert.ThrowsAny<Exception>(() => page.SelectData("Server=127.0.0.1;Port=1"));
     }

@@ -10,7 +10,7 @@ namespace Carpa.Web.Script
 {
     public class DbHelper : IDisposable
     {
-        public DbHelper(string connectionString) { Connection = new MySqlConnection(connectionString); }
+        public DbHelper(string connectionString) { Connection = new MySqlConnection(connectionString + ";AutoEnlist=false"); }
 
         public MySqlConnection Connection { get; }
 
@@ -43,7 +43,6 @@ namespace Carpa.Web.Script
         }
     }
 
-    // Page.aspx runs Initialize and writes Context; Page.aspx/Method calls that method.
     public class Page : IHttpHandler
     {
         public Dictionary<string, object> Context { get; } = new Dictionary<string, object>();
