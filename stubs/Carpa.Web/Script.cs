@@ -47,7 +47,7 @@ namespace Carpa.Web.Script
     {
         public Dictionary<string, object> Context { get; } = new Dictionary<string, object>();
 
-        public bool IsReusable => false;
+        public bool IsReusable { get { return false; } }
 
         public virtual void Initialize() { }
 
