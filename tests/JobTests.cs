@@ -52,10 +52,10 @@ public class JobTests : IClassFixture<ControlCenter>
     [Fact]
     public void PageMethodsRunOnTheirConnections()
     {
-        Default page = new Default();
+        new Default();
         ControlCenter.Restart();
         Assert.ThrowsAny<Exception>(() => new Default());
-        page = new Default();
+        Default page = new Default();
         page.UpdateData();
         Task.Run(() => new Default().UpdateData()).Wait();
         page.SelectData(AppUtilties.GetConnectionString(1, true));

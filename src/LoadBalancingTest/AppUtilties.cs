@@ -23,7 +23,7 @@ namespace LoadBalancingTest
                 {
                     return client.GetDbConnStr(dbId, isSelect);
                 }
-                catch
+                catch (System.Exception e) when (!(e is System.ServiceModel.FaultException))
                 {
                     client.Abort();
                     client = null;
