@@ -66,9 +66,7 @@ namespace LoadBalancingTest
             protected override System.Data.DataTable DoQuery(DbHelper dbHelper)
             {
                 dbHelper.Connection.Open();
-                DataTable dt = null;
-                dt = dbHelper.ExecuteSQL("select * from a order by id desc");
-                return dt;
+                return dbHelper.ExecuteSQL("select * from a order by id desc");
             }
         }
     }
