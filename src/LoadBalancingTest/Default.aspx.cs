@@ -30,7 +30,7 @@ namespace LoadBalancingTest
             // only the timestamps are kept.
             for (int i = 0; i < 5000; i++)
             {
-                string conn = AppUtilties.GetConnectionString(1, true);
+                AppUtilties.GetConnectionString(1, true);
                 // Each entry looks like "time (ms) |", so 5000 calls produce one long string.
                 sb.Append(string.Format("{0} ({1}) |", DateTime.Now, DateTime.Now.Millisecond));
             }
